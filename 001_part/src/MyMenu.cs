@@ -15,6 +15,8 @@ public class MyMenu : MonoBehaviour
     private bool isQuit;
     public bool isShow;
     private AudioSource source;
+    // True while the stored sound setting is on; the level's creatures read it for their attack sound.
+    public static bool soundbool { get { return PlayerPrefs.GetInt("sound") == 1; } }
 
     void Awake()
     {

@@ -189,7 +189,7 @@ public void audioplay(){
 bool s=true;	
 	// The single & evaluates both sides. Sound plays only when the scene is running and sound is
 	// on.
-	if(!gui_script.stopescene&main_menu.soundbool==s){
+	if(!gui_script.stopescene&MyMenu.soundbool==s){
 		// The first call only records the time, so the sound waits 1 s and then repeats at most
 		// once per second.
 		if(adelay==0)

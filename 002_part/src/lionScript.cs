@@ -8,13 +8,9 @@ public class lionScript : MonoBehaviour {
 /// 4 do nothing.
 /// </summary>
 private int count;//count the number of bullet hits
-/// <summary>
-/// These fields are private, so Target and Bloodtex get no value from the Inspector and stay unset
-/// unless code assigns them.
-/// </summary>
-private Transform Target;//gets the position of player
+public Transform Target;//gets the position of player
 private int Distanc;//distance between lion and player
-private Texture Bloodtex;//texture getting displayed wen lion kills player
+public Texture Bloodtex;//texture getting displayed wen lion kills player
 private bool kill1;//if it is true, display the texture
 private int DistBull;//distance between bullet and lion
 private GameObject bullet;//bullet object gets stored when it is instantiated
@@ -196,7 +192,7 @@ delay=Time.time;
 public void audioplay(){
 bool s=true;	
 	// The single & evaluates both sides. Sound needs a running scene and sound switched on.
-	if(!gui_script.stopescene&main_menu.soundbool==s){
+	if(!gui_script.stopescene&MyMenu.soundbool==s){
 		// The first call only records the time, so the sound repeats at most once per second after
 		// a 1 s wait.
 		if(adelay==0)

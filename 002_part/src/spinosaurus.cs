@@ -200,7 +200,7 @@ public class spinosaurus : MonoBehaviour
     public void audioplay()
     {
         bool play = true;
-        if (!gui_script.stopescene && main_menu.soundbool == play)
+        if (!gui_script.stopescene && MyMenu.soundbool == play)
         {
             if (adelay == 0) adelay = Time.time;
             // The attack sound restarts at most once per second.
