@@ -86,9 +86,9 @@ public class MyMenu : MonoBehaviour
         // reopening the menu.
         for (int v = 0; v < Level_Locks.Length; v++)
         {
-            // Lock v belongs to level v + 1 and is hidden while v < Level_Locked - 1. With
-            // Level_Locked = 3, locks 0 and 1 hide, and locks from index 2 on stay visible.
-            if (v < (PlayerPrefs.GetInt("Level_Locked")) - 1)
+            // Lock v belongs to level v + 1 and is hidden while v < Level_Locked, as its level
+            // opens. With Level_Locked = 3, locks 0 to 2 hide, and locks from index 3 on stay visible.
+            if (v < PlayerPrefs.GetInt("Level_Locked"))
                 Level_Locks[v].SetActive(false);
             else
                 Level_Locks[v].SetActive(true);
