@@ -40,16 +40,18 @@ void Run(float seconds)
 Run(2.5f);
 Console.WriteLine($"7 predators bite for 2.5 s: health {PlayerPrefs.GetInt("TotalHealth")} -> {gui_script.HEALTH}, attack sounds {sounds}, overlays drawn {GUI.drawn.Count}");
 foreach (var creature in creatures)
-    for (int shot = 0; shot < 5 && creature; shot++)
+    for (int shot = 0; shot < 5; shot++)
         Scenes.Hit(creature, bullet);
-Console.WriteLine($"each shot until it dies: score {gui_script.currentscore}");
+Console.WriteLine($"7 predators shot 5 times each: score {gui_script.currentscore}");
 Run(4.5f);
 Console.WriteLine($"4.5 s later predators left: {creatures.Count(c => c)}; flyer flew to {flyer.transform.position}");
-player.position = new Vector3(0, 0, -50);
+bullet.transform.position = wolf.transform.position + new Vector3(0, 0, 5);
 Run(1);
+Console.WriteLine($"a bullet passes 5 units from the wolf: it charges, 100 -> {Vector3.Distance(wolf.transform.position, player.position):0} from the player");
+Run(2);
 Vector3 flyerAt = flyer.transform.position;
 Run(1);
-Console.WriteLine($"player walks within 60 of the wolf: flyers move {wolfscript.ismove}, flyer still: {flyerAt.Equals(flyer.transform.position)}");
+Console.WriteLine($"the wolf comes within 60: flyers move {wolfscript.ismove}, flyer still: {flyerAt.Equals(flyer.transform.position)}");
 for (int shot = 0; shot < 3; shot++)
     Scenes.Hit(wolf, bullet);
 Run(2.5f);
