@@ -57,12 +57,17 @@ namespace UnityEngine
             foreach (var d in destroys.Where(d => d.at <= Time.time).ToList())
             {
                 destroys.Remove(d);
-                d.target.destroyed = true;
-                if (d.target is GameObject go)
-                {
-                    go.components.ForEach(c => c.destroyed = true);
-                    objects.Remove(go);
-                }
+                Remove(d.target);
+            }
+        }
+
+        static void Remove(Object target)
+        {
+            target.destroyed = true;
+            if (target is GameObject go)
+            {
+                go.components.ForEach(c => c.destroyed = true);
+                objects.Remove(go);
             }
         }
 
@@ -75,8 +80,7 @@ namespace UnityEngine
         // A new run of the game: no objects, stored settings or records left from the last one.
         public static void Reset()
         {
-            objects.ForEach(o => { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); });
-            objects.Clear();
+            objects.ToList().ForEach(Remove);
             invokes.Clear();
             routines.Clear();
             destroys.Clear();
