@@ -34,8 +34,8 @@ public static class Scenes
 
     public static Transform Player(Vector3 at)
     {
-        var player = new GameObject("Player") { tag = "Player" };
-        player.transform.position = at;
+        var player = Placed("Player", at);
+        player.tag = "Player";
         player.AddComponent<AudioSource>().clip = new AudioClip { name = "attack" };
         return player.transform;
     }
@@ -43,8 +43,7 @@ public static class Scenes
     /// <summary>One of the eight predators, given the player as Target and its overlay texture.</summary>
     public static MonoBehaviour Predator(Type type, Transform player, Vector3 at)
     {
-        var creature = new GameObject(type.Name);
-        creature.transform.position = at;
+        var creature = Placed(type.Name, at);
         creature.AddComponent<Animation>();
         var script = (MonoBehaviour)creature.AddComponent(type);
         type.GetField("Target").SetValue(script, player);
@@ -54,27 +53,26 @@ public static class Scenes
 
     public static flyingscript Flyer(Vector3 at, Vector3 a, Vector3 b, Vector3 c)
     {
-        var bird = new GameObject("flyer");
-        bird.transform.position = at;
+        var bird = Placed("flyer", at);
         bird.AddComponent<Animation>();
         var flyer = bird.AddComponent<flyingscript>();
-        flyer.pointa = Waypoint("a", a);
-        flyer.pointb = Waypoint("b", b);
-        flyer.pointc = Waypoint("c", c);
+        flyer.pointa = Placed("a", a);
+        flyer.pointb = Placed("b", b);
+        flyer.pointc = Placed("c", c);
         return flyer;
     }
 
-    static GameObject Waypoint(string name, Vector3 at)
+    static GameObject Placed(string name, Vector3 at)
     {
-        var point = new GameObject(name);
-        point.transform.position = at;
-        return point;
+        var placed = new GameObject(name);
+        placed.transform.position = at;
+        return placed;
     }
 
     public static GameObject Bullet(Vector3 at)
     {
-        var bullet = new GameObject("bullet") { tag = "Bullet" };
-        bullet.transform.position = at;
+        var bullet = Placed("bullet", at);
+        bullet.tag = "Bullet";
         return bullet;
     }
 
