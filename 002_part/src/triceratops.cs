@@ -19,9 +19,8 @@ public class triceratops : MonoBehaviour
 
     public void Start()
     {
-
-        // DistBull starts at 0 here, so the near-miss check in Update can fire in the first frame
-        // until devalue sets it to 100.
+        // 100 keeps the 10-unit near-miss check off until a bullet has been measured.
+        DistBull = 100;
         if (!gui_script.stopescene)
             InvokeRepeating("devalue", 0, 0.02f);
     }

@@ -32,8 +32,8 @@ namespace UnityEngine
         // Where the scripts' print goes: Unity's log.
         public static TextWriter log = Console.Out;
 
-        // One frame: time moves on, new scripts wake and start, due invokes and coroutines run, then
-        // Update and OnGUI of every script on an active object, then due destroys.
+        // One frame, in Unity's order: time moves on, new scripts wake and start, Update of every script
+        // on an active object, due invokes and coroutines, OnGUI, then due destroys.
         public static void Frame(float deltaTime = 0.02f)
         {
             Time.deltaTime = deltaTime;
@@ -41,6 +41,7 @@ namespace UnityEngine
             GUI.drawn.Clear();
             foreach (var b in Behaviours().Where(b => !b.awoken)) { b.awoken = true; Call(b, "Awake", null); }
             foreach (var b in Behaviours().Where(b => !b.started)) { b.started = true; Call(b, "Start", null); }
+            foreach (var b in Behaviours()) Call(b, "Update", null);
             foreach (var i in invokes.Where(i => i.at <= Time.time).ToList())
             {
                 if (!invokes.Contains(i) || !i.owner) { invokes.Remove(i); continue; }
@@ -52,7 +53,6 @@ namespace UnityEngine
                 routines.Remove(r);
                 if (r.owner) Resume(r.owner, r.routine);
             }
-            foreach (var b in Behaviours()) Call(b, "Update", null);
             foreach (var b in Behaviours()) Call(b, "OnGUI", null);
             foreach (var d in destroys.Where(d => d.at <= Time.time).ToList())
             {
