@@ -47,6 +47,9 @@ public class LevelTests : Fresh
         PlayerPrefs.SetInt("sound", 0);
         Run(2);
         Assert.Equal(3, sounds.Count);
+        player.position = new Vector3(0, 0, -200);
+        Run(0.1f);
+        Assert.Empty(GUI.drawn);
     }
 
     [Theory]
@@ -89,8 +92,14 @@ public class LevelTests : Fresh
         Scenes.Hit(predator, bullet);
         Assert.Equal(1, gui_script.currentscore);
         Assert.True(predator.animation.IsPlaying(dieClip));
+        Vector3 diedAt = predator.transform.position;
+        player.position = diedAt + new Vector3(0, 0, 20);
+        bullet.transform.position = diedAt;
         Engine.Run(delay - 0.1f);
         Assert.True(predator.gameObject);
+        Assert.True(predator.animation.IsPlaying(dieClip));
+        Assert.Equal(diedAt, predator.transform.position);
+        Assert.Equal(1000, gui_script.HEALTH);
         Engine.Run(0.2f);
         Assert.False(predator.gameObject);
     }

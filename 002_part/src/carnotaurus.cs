@@ -42,7 +42,8 @@ transform.LookAt(Target);
 Vector3 dc=new Vector3(Target.position.x,Target.position.y,Target.position.z+22);
 transform.position = Vector3.MoveTowards(transform.position,dc,Time.deltaTime*15);
 }
-if(!gui_script.stopescene)
+// From the killing hit on, a dying creature neither attacks nor charges.
+if(!gui_script.stopescene && count < 5)
 {
 // The cast drops the fraction, so 24.9 counts as 24 and is already inside the 25-unit bite range.
 Distanc = (int)Vector3.Distance(Target.position, transform.position);
@@ -141,6 +142,8 @@ void Attack(){
 if(!gui_script.stopescene)
 {
 bullet = GameObject.FindGameObjectWithTag("Bullet");
+// The overlay shows only while the creature is in attack range.
+kill1 = false;
 if(Distanc < 30)
 {
 // Inside 30 units the run animation plays. Inside 25 units the bite replaces it.
@@ -154,7 +157,6 @@ audioplay();
 CancelInvoke("animat");
 CancelInvoke("Running");
 CancelInvoke("Running2");
-// Nothing here ever clears kill1, so the overlay stays on once the first bite lands.
 kill1 = true;
 }
 }

@@ -35,7 +35,8 @@ transform.LookAt(Target);
 Vector3 dc=new Vector3(Target.position.x,Target.position.y,Target.position.z+22);
 transform.position = Vector3.MoveTowards(transform.position,dc,Time.deltaTime*15);
 }
-if(!gui_script.stopescene)
+// From the killing hit on, a dying creature neither attacks nor charges.
+if(!gui_script.stopescene && count < 5)
 {
 // The cast truncates, so 24.9 counts as 24 and is inside the 25-unit swing range.
 Distanc = (int)Vector3.Distance(Target.position, transform.position);
@@ -132,6 +133,8 @@ void Attack(){
 if(!gui_script.stopescene)
 {
 bullet = GameObject.FindGameObjectWithTag("Bullet");
+// The overlay shows only while the creature is in attack range.
+kill1 = false;
 if(Distanc < 30)
 {
 Invoke("animat",0);
@@ -144,7 +147,6 @@ audioplay();
 CancelInvoke("animat");
 CancelInvoke("Running");
 CancelInvoke("Running2");
-// Nothing clears kill1, so the overlay stays on after the first swing lands.
 kill1 = true;
 }
 }

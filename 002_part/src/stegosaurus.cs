@@ -34,7 +34,8 @@ public class stegosaurus : MonoBehaviour
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(Target.position.x, Target.position.y, Target.position.z + 22), Time.deltaTime * 15);
             print("dead..............");
         }
-        if (!gui_script.stopescene)
+        // From the killing hit on, a dying creature neither attacks nor charges.
+        if (!gui_script.stopescene && count < 5)
         {
 
             // Truncated to int, so 24.9 counts as 24 against the 25 and 30 thresholds in Attack.
@@ -140,7 +141,8 @@ public class stegosaurus : MonoBehaviour
         if (!gui_script.stopescene)
         {
             bullet = GameObject.FindGameObjectWithTag("Bullet");
-
+            // The overlay shows only while the creature is in attack range.
+            kill1 = false;
 
             if (Distanc < 30)
             {

@@ -34,7 +34,8 @@ public class triceratops : MonoBehaviour
             // 15 units per second.
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(Target.position.x, Target.position.y, Target.position.z + 22), Time.deltaTime * 15);
         }
-        if (!gui_script.stopescene)
+        // From the killing hit on, a dying creature neither attacks nor charges.
+        if (!gui_script.stopescene && count < 3)
         {
 
             Distanc = (int)Vector3.Distance(Target.position, transform.position);
@@ -133,7 +134,8 @@ public class triceratops : MonoBehaviour
         if (!gui_script.stopescene)
         {
             bullet = GameObject.FindGameObjectWithTag("Bullet");
-
+            // The overlay shows only while the creature is in attack range.
+            kill1 = false;
 
             if (Distanc < 30)
             {

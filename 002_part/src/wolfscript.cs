@@ -35,7 +35,8 @@ public class wolfscript : MonoBehaviour
             transform.LookAt(Target);
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(Target.position.x, Target.position.y, Target.position.z + 22), Time.deltaTime * 15);
         }
-        if (!gui_script.stopescene)
+        // From the killing hit on, a dying creature neither attacks nor charges.
+        if (!gui_script.stopescene && count < 3)
         {
 
             Distanc = (int)Vector3.Distance(Target.position, transform.position);
@@ -70,8 +71,8 @@ public class wolfscript : MonoBehaviour
 
                 count += 1;
 
-                // Hit 1 makes the wolf charge, hit 3 kills it, and any other hit clears dead,
-                // which the 60-unit check can set again in the next frame.
+                // Hit 1 makes the wolf charge, hit 3 kills it, and any other hit clears dead;
+                // after hit 2 the 60-unit check can set it again in the next frame.
                 if (count == 1)
                 {
                     ismove = false;
@@ -135,7 +136,8 @@ public class wolfscript : MonoBehaviour
         if (!gui_script.stopescene)
         {
             bullet = GameObject.FindGameObjectWithTag("Bullet");
-
+            // The overlay shows only while the creature is in attack range.
+            kill1 = false;
 
             if (Distanc < 30)
             {
