@@ -79,6 +79,10 @@ public class MenuTests : Fresh
         Assert.False(menu.SoundIn.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("sound"));
         Assert.False(MyMenu.soundbool);
+        var restarted = Scenes.Menu();
+        Engine.Frame();
+        Assert.True(restarted.SoundOut.activeSelf);
+        Assert.False(MyMenu.soundbool);
         music.Stop();
         menu.Sound();
         Assert.False(AudioListener.pause);

@@ -30,15 +30,15 @@ public class MyMenu : MonoBehaviour
         PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins"));
         PlayerPrefs.SetInt("TotalHealth", PlayerPrefs.GetInt("TotalHealth"));
 
-        // On a fresh install both values are 0 and equal, so health starts at 1000. Any later run
-        // where coins equal health also resets health to 1000.
-        if (PlayerPrefs.GetInt("TotalHealth") == (PlayerPrefs.GetInt("TotalCoins")))
+        // GetInt returns 0 for a missing key, so a fresh install starts with 1000 health.
+        if (PlayerPrefs.GetInt("TotalHealth") == 0)
             PlayerPrefs.SetInt("TotalHealth", 1000);
 
         print(PlayerPrefs.GetInt("Level_Locked"));
 
 
-        PlayerPrefs.SetInt("sound", 1);
+        // A fresh install starts with sound on; a stored setting is kept.
+        PlayerPrefs.SetInt("sound", PlayerPrefs.GetInt("sound", 1));
         ShowLoading.SetActive(false);
 
         source = transform.GetComponent<AudioSource>();
