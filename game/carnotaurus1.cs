@@ -188,10 +188,9 @@ delay=Time.time;
 }
 }
 public void audioplay(){
-bool s=true;	
 	// The single & evaluates both sides. Sound plays only when the scene is running and sound is
 	// on.
-	if(!gui_script.stopescene&MyMenu.soundbool==s){
+	if(!gui_script.stopescene&MyMenu.soundbool){
 		// The first call only records the time, so the sound waits 1 s and then repeats at most
 		// once per second.
 		if(adelay==0)

@@ -182,9 +182,8 @@ delay=Time.time;
 }
 }
 public void audioplay(){
-bool s=true;	
 	// The single & evaluates both sides. Sound needs a running scene and sound turned on.
-	if(!gui_script.stopescene&MyMenu.soundbool==s){
+	if(!gui_script.stopescene&MyMenu.soundbool){
 		// The first call only records the time, so the sound repeats at most once per second after
 		// a 1 s wait.
 		if(adelay==0)

@@ -115,7 +115,7 @@ public class spinosaurus : MonoBehaviour
             i = (int)Random.Range(-10f, 10f);
             // Sidesteps by a whole number from -9 to 9 on x so the charge does not come in on a
             // straight line.
-            Vector3 pos; transform.position = pos = new Vector3((transform.position.x + i), transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x + i, transform.position.y, transform.position.z);
             animation.Play("run", PlayMode.StopAll);
             // Running repeats every 0.03 s until Attack or the fifth hit cancels it.
             InvokeRepeating("Running", 0, 0.03f);
@@ -128,7 +128,7 @@ public class spinosaurus : MonoBehaviour
         {
             transform.LookAt(Target);
             i = (int)Random.Range(-10f, 10f);
-            Vector3 pos; transform.position = pos = new Vector3((transform.position.x + i), transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x + i, transform.position.y, transform.position.z);
             animation.Play("run", PlayMode.StopAll);
             InvokeRepeating("Running2", 0, 0.03f);
         }
@@ -201,8 +201,7 @@ public class spinosaurus : MonoBehaviour
     }
     public void audioplay()
     {
-        bool play = true;
-        if (!gui_script.stopescene && MyMenu.soundbool == play)
+        if (!gui_script.stopescene && MyMenu.soundbool)
         {
             if (adelay == 0) adelay = Time.time;
             // The attack sound restarts at most once per second.

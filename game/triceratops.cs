@@ -105,7 +105,7 @@ public class triceratops : MonoBehaviour
 
             transform.LookAt(Target);
             i = (int)Random.Range(-10f, 10f);
-            Vector3 pos; transform.position = pos = new Vector3((transform.position.x + i), transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x + i, transform.position.y, transform.position.z);
             animation.Play("run", PlayMode.StopAll);
             InvokeRepeating("Running", 0, 0.03f);
         }
@@ -117,7 +117,7 @@ public class triceratops : MonoBehaviour
         {
             transform.LookAt(Target);
             i = (int)Random.Range(-10f, 10f);
-            Vector3 pos; transform.position = pos = new Vector3((transform.position.x + i), transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x + i, transform.position.y, transform.position.z);
             animation.Play("run", PlayMode.StopAll);
             InvokeRepeating("Running2", 0, 0.03f);
         }
@@ -190,8 +190,7 @@ public class triceratops : MonoBehaviour
     }
     public void audioplay()
     {
-        bool play = true;
-        if (!gui_script.stopescene && MyMenu.soundbool == play)
+        if (!gui_script.stopescene && MyMenu.soundbool)
         {
             if (adelay == 0) adelay = Time.time;
             // The attack sound restarts at most once per second.

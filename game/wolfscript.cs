@@ -18,7 +18,7 @@ public class wolfscript : MonoBehaviour
     /// <summary>
     /// Static, so it is shared by every wolf; this class only ever sets it to false.
     /// </summary>
-    public static System.Boolean ismove = true;
+    public static bool ismove = true;
 
     public void Start()
     {
@@ -107,7 +107,7 @@ public class wolfscript : MonoBehaviour
 
             transform.LookAt(Target);
             i = (int)Random.Range(-10f, 10f);
-            Vector3 pos; transform.position = pos = new Vector3((transform.position.x + i), transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x + i, transform.position.y, transform.position.z);
             animation.Play("run", PlayMode.StopAll);
 
         }
@@ -119,7 +119,7 @@ public class wolfscript : MonoBehaviour
         {
             transform.LookAt(Target);
             i = (int)Random.Range(-10f, 10f);
-            Vector3 pos; transform.position = pos = new Vector3((transform.position.x + i), transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x + i, transform.position.y, transform.position.z);
             animation.Play("run", PlayMode.StopAll);
 
         }
@@ -195,8 +195,7 @@ public class wolfscript : MonoBehaviour
     }
     public void audioplay()
     {
-        bool play = true;
-        if (!gui_script.stopescene && MyMenu.soundbool == play)
+        if (!gui_script.stopescene && MyMenu.soundbool)
         {
             if (adelay == 0) adelay = Time.time;
             // The attack sound restarts at most once per second.
