@@ -8,20 +8,11 @@ public class flyingscript : MonoBehaviour {
 	/// <summary>
 	/// Exactly one of pA, pB and pC should be true. It names the waypoint being flown toward.
 	/// </summary>
-	public bool pA;
+	public bool pA = true;
 	public bool pB;
 	public bool pC;
 	
-	public int speed;
-	
-	/// <summary>
-	/// A MonoBehaviour is created by Unity. Start sets pA again, so the patrol begins at point a
-	/// either way.
-	/// </summary>
-	public flyingscript (){
-		pA = true;
-		speed =10;
-	}
+	public int speed = 10;
 	
 	// Use this for initialization
 	void Start () {

@@ -171,8 +171,7 @@ public class wolfscript : MonoBehaviour
 
     public void OnGUI()
     {
-        if (!gui_script.stopescene && kill1) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), tex)
-        ;
+        if (!gui_script.stopescene && kill1) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), tex);
     }
 
     public void devalue()
